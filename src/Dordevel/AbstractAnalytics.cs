@@ -3,15 +3,15 @@ using UnityEngine;
 namespace Dordevel
 {
     /// <summary>
-    /// Base for analytics wrappers; AnalyticsManager routes calls by the type field, so a wrapper
-    /// whose type is never set matches only the enum default.
+    /// Base for analytics wrappers; AnalyticsManager routes calls by the type field, which
+    /// AnalyticsFactory sets to the wrapper's network.
     /// </summary>
     public abstract class AbstractAnalytics : MonoBehaviour
     {
         public AnalyticsNetwork type;
 
 
-        public bool isInited { get; private set; }
+        public bool isInited { get; protected set; }
      
 
 

@@ -8,16 +8,6 @@ namespace Dordevel
 {
     public class AmplitudeAnalytics : AbstractAnalytics
     {
-        /// <summary>
-        /// This field hides the base type field, so code that reads it through AbstractAnalytics,
-        /// such as AnalyticsManager, sees the base field, which this class never sets.
-        /// </summary>
-        public AnalyticsNetwork type;
-        /// <summary>
-        /// This hides the base isInited; a check through an AbstractAnalytics reference reads the
-        /// base flag, which stays false, so Init can run again.
-        /// </summary>
-        public  bool isInited { get;  private set; }
         public override void Init()
         {
             // With no Amplitude token nothing is initialised and isInited stays false, but the

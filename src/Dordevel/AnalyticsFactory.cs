@@ -21,13 +21,13 @@ namespace Dordevel
         { switch ( network ) {
               case AnalyticsNetwork.Amplitude:
                 // One shared instance per network, created lazily on first request.
-                return instanceAmplitudeAnalytics ?? (instanceAmplitudeAnalytics = new AmplitudeAnalytics());
+                return instanceAmplitudeAnalytics ?? (instanceAmplitudeAnalytics = new AmplitudeAnalytics {type = AnalyticsNetwork.Amplitude});
         
                 case AnalyticsNetwork.Facebook:
-                return instanceFacebookAnalytics ?? (instanceFacebookAnalytics = new FacebookAnalytics());
+                return instanceFacebookAnalytics ?? (instanceFacebookAnalytics = new FacebookAnalytics {type = AnalyticsNetwork.Facebook});
         
                 case AnalyticsNetwork.Dordevel :
-                return instanceDordevelAnalytics ?? (instanceDordevelAnalytics = new DordevelAnalytics());
+                return instanceDordevelAnalytics ?? (instanceDordevelAnalytics = new DordevelAnalytics {type = AnalyticsNetwork.Dordevel});
              
             default:
                 // Unknown networks get null, so callers must not dereference the result unchecked.

@@ -84,6 +84,7 @@ namespace Dordevel
 
         public void SendEvent(string name, string value)
         {
+            SendEvent(name, value, AnalyticsNetwork.Amplitude);
         }
 
         /// <summary>
@@ -194,6 +195,7 @@ namespace Dordevel
 
         public void SendEventIfAppLegal(string name, string value)
         {
+            SendEventIfAppLegal(name, value, AnalyticsNetwork.Amplitude);
         }
 
         public void SendEventIfAppLegal(string name, Dictionary<string, object> dict)

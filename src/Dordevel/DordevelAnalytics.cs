@@ -5,11 +5,6 @@ namespace Dordevel
     public class DordevelAnalytics : AbstractAnalytics
 
     {
-        /// <summary>
-        /// This hides the base isInited and is never set here; Init does nothing.
-        /// </summary>
-        public bool isInited { get; private set; }
-
         public override void Init()
         {
         }

@@ -6,12 +6,6 @@ namespace Dordevel
     public class FacebookAnalytics : AbstractAnalytics
 
     {
-        /// <summary>
-        /// This hides the base isInited and is never set here, so it always reads false.
-        /// </summary>
-        public bool isInited { get; private set; }
-
-
         public override void Init()
         {
             // Init is called only when the SDK is not yet initialised; ActivateApp runs either
