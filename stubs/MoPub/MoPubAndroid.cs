@@ -89,7 +89,9 @@ public static class MoPubAndroid
             onLoaded();
             Engine.Later(AdLifetime, () =>
             {
-                if (loaded.TryGetValue(adUnitId, out var current) && current == request && loaded.Remove(adUnitId)) onExpired();
+                if (!loaded.TryGetValue(adUnitId, out var current) || current != request) return;
+                loaded.Remove(adUnitId);
+                onExpired();
             });
         });
     }

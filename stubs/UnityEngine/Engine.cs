@@ -112,9 +112,9 @@ namespace UnityEngine
             routine.resumeAt = routine.body.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
         }
 
-        private static List<MonoBehaviour> Behaviours()
+        private static MonoBehaviour[] Behaviours()
         {
-            return objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            return Object.FindObjectsOfType<MonoBehaviour>();
         }
 
         private static void CallAll(string method, params object[] args)
