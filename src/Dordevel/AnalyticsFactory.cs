@@ -3,8 +3,8 @@ using UnityEngine;
 namespace Dordevel
 {
     /// <summary>
-    /// Analytics wrappers are built with new, not AddComponent, so they are not attached to a
-    /// GameObject and Unity callbacks such as OnApplicationPause are not called on them.
+    /// Analytics wrappers are added as components to the plugin's GameObject, which is kept
+    /// through scene loads, so Unity callbacks such as OnApplicationPause are called on them.
     /// </summary>
     public class AnalyticsFactory : MonoBehaviour
     {
@@ -21,19 +21,26 @@ namespace Dordevel
         { switch ( network ) {
               case AnalyticsNetwork.Amplitude:
                 // One shared instance per network, created lazily on first request.
-                return instanceAmplitudeAnalytics ?? (instanceAmplitudeAnalytics = new AmplitudeAnalytics {type = AnalyticsNetwork.Amplitude});
+                return instanceAmplitudeAnalytics ?? (instanceAmplitudeAnalytics = AddWrapper<AmplitudeAnalytics>(AnalyticsNetwork.Amplitude));
         
                 case AnalyticsNetwork.Facebook:
-                return instanceFacebookAnalytics ?? (instanceFacebookAnalytics = new FacebookAnalytics {type = AnalyticsNetwork.Facebook});
+                return instanceFacebookAnalytics ?? (instanceFacebookAnalytics = AddWrapper<FacebookAnalytics>(AnalyticsNetwork.Facebook));
         
                 case AnalyticsNetwork.Dordevel :
-                return instanceDordevelAnalytics ?? (instanceDordevelAnalytics = new DordevelAnalytics {type = AnalyticsNetwork.Dordevel});
+                return instanceDordevelAnalytics ?? (instanceDordevelAnalytics = AddWrapper<DordevelAnalytics>(AnalyticsNetwork.Dordevel));
              
             default:
                 // Unknown networks get null, so callers must not dereference the result unchecked.
                 return GetDummy();
             }
         
+        }
+
+        private static T AddWrapper<T>(AnalyticsNetwork type) where T : AbstractAnalytics
+        {
+            var wrapper = DordevelLocator.getPlugin().GetGameObject().AddComponent<T>();
+            wrapper.type = type;
+            return wrapper;
         }
 
         public static AbstractAnalytics GetDummy()

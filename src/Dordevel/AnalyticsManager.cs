@@ -17,10 +17,9 @@ namespace Dordevel
             {
                 var wrapper = AnalyticsFactory.GetWrapperFor(network);
 
-                // Repeated calls, or duplicate entries in the queue, do not add the same shared
-                // wrapper twice.
-                if (analyticsNetworksWrappers.Contains(wrapper)) continue;
-                // A null wrapper from the factory throws here.
+                // A network with no wrapper is skipped; repeated calls, or duplicate entries in the
+                // queue, do not add the same shared wrapper twice.
+                if (wrapper == null || analyticsNetworksWrappers.Contains(wrapper)) continue;
                 if (!wrapper.isInited)
                 {
                     wrapper.Init();

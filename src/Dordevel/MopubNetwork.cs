@@ -63,11 +63,11 @@ namespace Dordevel
                         MoPubAndroid.LoadInterstitialPluginsForAdUnits(new[] {interstitialAdUnit});
                     if (isRewardedEnabled)
                         MoPubAndroid.LoadRewardedVideoPluginsForAdUnits(new[] {rewardedAdUnit});
-                    // The loads below run after the flag is set; the loading flags keep each ad
-                    // kind from being requested twice.
+                    // The loads below run after the flag is set, for the enabled ad kinds only; the
+                    // loading flags keep each ad kind from being requested twice.
                     isInited = true;
-                    LoadInterstitial();
-                    LoadRewarded();
+                    if (isInterstitialEnabled) LoadInterstitial();
+                    if (isRewardedEnabled) LoadRewarded();
                 };
             }
         }
@@ -79,8 +79,6 @@ namespace Dordevel
             isInterstitialLoading = false;
             if (isInterstitialEnabled)
             {
-                // Rewarded setup does not call Init, so rewarded ads load only once the
-                // interstitial setup has started the SDK.
                 Init(interstitialAdUnit);
             }
         }
@@ -171,6 +169,11 @@ namespace Dordevel
             rewardedAdUnit = DordevelIDChecker.GetTokenByType(TokenType.Mopub_rewarded);
             isRewardedEnabled = !string.IsNullOrEmpty(rewardedAdUnit);
             isRewardedLoading = false;
+            // Without an interstitial ad unit, the rewarded one starts the SDK.
+            if (isRewardedEnabled && !isInterstitialEnabled)
+            {
+                Init(rewardedAdUnit);
+            }
         }
 
         void LoadRewardedIfNotLoaded()

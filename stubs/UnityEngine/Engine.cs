@@ -47,10 +47,11 @@ namespace UnityEngine
             }
         }
 
-        // The application gains or loses the focus, as when an ad covers it.
+        // The application gains or loses the focus, as when an ad covers it; on a phone it is paused while covered.
         public static void SetFocus(bool hasFocus)
         {
             CallAll("OnApplicationFocus", hasFocus);
+            CallAll("OnApplicationPause", !hasFocus);
         }
 
         // For tests: every object, coroutine and saved pref gone, time at 0, the outside SDKs' stand-ins new.

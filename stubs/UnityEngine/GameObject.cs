@@ -23,9 +23,10 @@ namespace UnityEngine
         public bool activeSelf { get; private set; } = true;
 
         // Awake runs at once on an active object, else when it is activated.
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : Component
         {
-            var component = new T { gameObject = this };
+            var component = System.Activator.CreateInstance<T>();
+            component.gameObject = this;
             components.Add(component);
             if (activeSelf) Engine.Awake(component);
             return component;
