@@ -18,7 +18,7 @@ public class DordevelTests : SceneTest
         Assert.True(plugin.IsInterstitialLoaded);
         Assert.True(plugin.IsRewardedVideoLoaded);
 
-        // The wrappers are components, so Facebook's logs another activation when the app resumes.
+        // The wrappers are components, so the Facebook wrapper logs another activation when the app resumes.
         Engine.SetFocus(false);
         Engine.SetFocus(true);
         Assert.Equal(new[] {"Facebook activate app", "Amplitude event Session_Start {}", "Facebook activate app"}, Lines());
