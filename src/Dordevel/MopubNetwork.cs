@@ -23,7 +23,7 @@ namespace Dordevel
 
         private bool isInterstitialLoading;
         private bool isRewardedLoading;
-        private int  lastTimeAdShown;
+        private int  lastShownAdKind;
         private bool isInited;
 
 
@@ -31,13 +31,13 @@ namespace Dordevel
         /// The SDK is set up once, with the first enabled ad unit; isInited becomes true only in
         /// the SDK callback.
         /// </summary>
-        private void Init(string adUnityToInit)
+        private void Init(string adUnitToInit)
         {
             if (!isInited)
             {
                 MoPubBase.SdkConfiguration sdkConfiguration = new MoPubBase.SdkConfiguration
                 {
-                    AdUnitId = adUnityToInit, MediatedNetworks = new MoPubBase.MediatedNetwork[]
+                    AdUnitId = adUnitToInit, MediatedNetworks = new MoPubBase.MediatedNetwork[]
                     {
                         new MoPubBase.SupportedNetwork.AdMob(), new MoPubBase.SupportedNetwork.Unity(),
                         new MoPubBase.SupportedNetwork.AppLovin(), new MoPubBase.SupportedNetwork.Facebook(),
@@ -150,7 +150,7 @@ namespace Dordevel
             Debug.Log(GetType().Name + " interstitial show...");
             // 1 marks interstitial for OnApplicationFocus; 2 marks rewarded; 0 means nothing
             // pending.
-            lastTimeAdShown = 1;
+            lastShownAdKind = 1;
             MoPubAndroid.ShowInterstitialAd(interstitialAdUnit);
         }
 
@@ -243,7 +243,7 @@ namespace Dordevel
         public void ShowRewarded()
         {
             Debug.Log(GetType().Name + " rewarded show...");
-            lastTimeAdShown = 2;
+            lastShownAdKind = 2;
             MoPubAndroid.ShowRewardedVideo(rewardedAdUnit, null);
         }
 
@@ -259,11 +259,11 @@ namespace Dordevel
         /// </summary>
         public void OnApplicationFocus()
         {
-            Debug.Log("OnApplicationFocus " +lastTimeAdShown);
-            if (lastTimeAdShown == 2)
+            Debug.Log("OnApplicationFocus " +lastShownAdKind);
+            if (lastShownAdKind == 2)
                 DordevelLocator.getPlugin().ExecuteWithDelay(0.5f, LoadRewarded);
-            else if (lastTimeAdShown == 1) DordevelLocator.getPlugin().ExecuteWithDelay(0.5f, LoadInterstitial);
-            lastTimeAdShown = 0;
+            else if (lastShownAdKind == 1) DordevelLocator.getPlugin().ExecuteWithDelay(0.5f, LoadInterstitial);
+            lastShownAdKind = 0;
         }
     }
 }
